@@ -203,25 +203,25 @@ namespace Zenmetix.Libs.ObtaLia
             {
                 case MessageType.Trace:
                     var elTrace = new LogEventInfo(LogLevel.Trace, logger.Name, msg);
-                    elTrace.Context["Param"] = param;
+                    elTrace.Properties["Param"] = param;
                     logger.Log(typeof(ZenmetixLogger), elTrace);
                     
                     break;
                 case MessageType.Warn:
                     var elWarn = new LogEventInfo(LogLevel.Warn, logger.Name, msg);
-                    elWarn.Context["Param"] = param;
+                    elWarn.Properties["Param"] = param;
                     logger.Log(typeof(ZenmetixLogger), elWarn);
                     break;
                 case MessageType.Error:
                     var elError = new LogEventInfo(LogLevel.Error, logger.Name, msg);
-                    elError.Context["Param"] = param;
+                    elError.Properties["Param"] = param;
                     logger.Log(typeof(ZenmetixLogger), elError);
                     break;
                 case MessageType.ErrorException:
                     // This overload carries the exception on the event. The null format provider
                     // and null argument array leave msg without formatting.
                     var elErrorEx = new LogEventInfo(LogLevel.Error, logger.Name,  (IFormatProvider) null, msg, (object[]) null, ex);
-                    elErrorEx.Context["Param"] = param;
+                    elErrorEx.Properties["Param"] = param;
                     logger.Log(typeof(ZenmetixLogger), elErrorEx);
                     break;
             }

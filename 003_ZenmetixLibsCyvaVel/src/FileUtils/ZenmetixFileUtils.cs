@@ -14,7 +14,7 @@ namespace Zenmetix.Libs.CyvaVel.FileUtils
         {
             // calcula el md5 hash del archivo dado
             var md5 = MD5.Create();
-            var inputBytes = Encoding.Default.GetBytes(input);
+            var inputBytes = System.Text.Encoding.Default.GetBytes(input);
             var hash = md5.ComputeHash(inputBytes);
             // ahora se pasa el hash a un string md5
             var sb = new StringBuilder();

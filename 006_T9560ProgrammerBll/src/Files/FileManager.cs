@@ -49,7 +49,16 @@ namespace T9560Programmer.Bll.Files
         {
             if (cryptoStream != null)
             {
-                cryptoStream.Close();
+                // Closing flushes the final block, which throws for a file that is not ours; it is
+                // only logged so that the read still reports false.
+                try
+                {
+                    cryptoStream.Close();
+                }
+                catch (Exception ex)
+                {
+                    ZenmetixLogger.ErrorException("Closing file error", ex);
+                }
                 cryptoStream.Dispose();
             }
 
