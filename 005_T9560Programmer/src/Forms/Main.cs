@@ -202,8 +202,8 @@ namespace T9560Programmer.Forms
         private void SetPagerTitles()
         {
             var localizer = new BllEnumsLocalizer<PagerType>();
-            this.pocsagTitleLabel.Text = localizer.GetLocalizedName(PagerType.POCS);
-            this.guestTextTitleLabel.Text = localizer.GetLocalizedName(PagerType.GText);
+            this.pocsagTitleLabel.Text = localizer.GetLocalizedName(PagerType.POCSAG);
+            this.guestTextTitleLabel.Text = localizer.GetLocalizedName(PagerType.GuestText);
             this.orionTitlelabel.Text = localizer.GetLocalizedName(PagerType.Orion);
         }
 
@@ -435,10 +435,10 @@ namespace T9560Programmer.Forms
                 case PagerType.Orion:
                     this.SetOrionSettingsToConfig();
                     break;
-                case PagerType.POCS:
+                case PagerType.POCSAG:
                     this.SetPocsagSettingsToConfig();
                     break;
-                case PagerType.GText:
+                case PagerType.GuestText:
                     this.SetGuestTextSettingsToConfig();
                     break;
             }
@@ -453,7 +453,7 @@ namespace T9560Programmer.Forms
             PagerType modeType;
             if (pagersTab.SelectedTabPage == this.GuestTextTab)
             {
-                modeType = PagerType.GText;
+                modeType = PagerType.GuestText;
             }
             else if (pagersTab.SelectedTabPage == this.TALMEVIOStaffTab)
             {
@@ -465,7 +465,7 @@ namespace T9560Programmer.Forms
             }
             else if (pagersTab.SelectedTabPage == this.POCSAGTab)
             {
-                modeType = PagerType.POCS;
+                modeType = PagerType.POCSAG;
             }
             else
             {
@@ -526,7 +526,7 @@ namespace T9560Programmer.Forms
             XtraTabPage selectedTab = TALMEVIOGuestTab;
             switch (_configurationsManager.PagerType)
             {
-                case PagerType.GText:
+                case PagerType.GuestText:
                     selectedTab = GuestTextTab;
                     break;
                 case PagerType.TALMEVIOStaff:
@@ -535,7 +535,7 @@ namespace T9560Programmer.Forms
                 case PagerType.Orion:
                     selectedTab = orionTab;
                     break;
-                case PagerType.POCS:
+                case PagerType.POCSAG:
                     selectedTab = POCSAGTab;
                     break;
                 default:
@@ -646,7 +646,7 @@ namespace T9560Programmer.Forms
 
         private void ReadFromDevice()
         {
-            var result = ShowOperationForm(DeviceManager.OperationType.Configuration);
+            var result = ShowOperationForm(DeviceManager.OperationType.Read);
             // Yes is treated as a successful read; any other result leaves the form untouched.
             if (result == DialogResult.Yes)
             {
@@ -664,7 +664,7 @@ namespace T9560Programmer.Forms
 
         private void ReadDeviceInfo()
         {
-            var result = ShowOperationForm(DeviceManager.OperationType.Info);
+            var result = ShowOperationForm(DeviceManager.OperationType.ReadGlobal);
             if (result == DialogResult.Yes)
             {
                 // These labels are fixed English text and are not taken from the resources, so
@@ -684,17 +684,17 @@ namespace T9560Programmer.Forms
 
         private void orionProgramBtn_Click(object sender, EventArgs e)
         {
-            StartProgramming(PagerType.Orion, DeviceManager.OperationType.Orion);
+            StartProgramming(PagerType.Orion, DeviceManager.OperationType.ProgramOrion);
         }
 
         private void pocsagProgramBtn_Click(object sender, EventArgs e)
         {
-            StartProgramming(PagerType.POCS, DeviceManager.OperationType.POCS);
+            StartProgramming(PagerType.POCSAG, DeviceManager.OperationType.ProgramPocsag);
         }
 
         private void guestTextProgramBtn_Click(object sender, EventArgs e)
         {
-            StartProgramming(PagerType.GText, DeviceManager.OperationType.GuestText);
+            StartProgramming(PagerType.GuestText, DeviceManager.OperationType.ProgramGuestText);
         }
 
         /// <summary>

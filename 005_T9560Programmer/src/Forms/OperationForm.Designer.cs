@@ -1,5 +1,7 @@
 namespace T9560Programmer.Forms
 {
+    using T9560Programmer.Forms.Resources;
+
     partial class OperationForm
     {
         private System.ComponentModel.IContainer components = null;

@@ -57,7 +57,7 @@ namespace T9560Programmer.Forms
 
         private void readDevice(object sender, DoWorkEventArgs e) // background worker
         {
-            // GlobalRead reads only the global configuration. Read reads all configurations.
+            // ReadGlobal reads only the global configuration. Read reads all configurations.
             var readGlobalConfig = IsOnlyGlobalRead();
             SetWorkerThreadCulture(e);
 
@@ -90,16 +90,16 @@ namespace T9560Programmer.Forms
 
                 switch (_operationType)
                 {
-                    case DeviceManager.OperationType.Base:
+                    case DeviceManager.OperationType.ProgramBase:
                         e.Result = _deviceManager.TryProgramBase();
                         break;
-                    case DeviceManager.OperationType.Orion:
+                    case DeviceManager.OperationType.ProgramOrion:
                         e.Result = _deviceManager.TryProgramOrion();
                         break;
-                    case DeviceManager.OperationType.Pocsag:
+                    case DeviceManager.OperationType.ProgramPocsag:
                         e.Result = _deviceManager.TryProgramPocsag();
                         break;
-                    case DeviceManager.OperationType.GuestText:
+                    case DeviceManager.OperationType.ProgramGuestText:
                         e.Result = _deviceManager.TryProgramGuestText();
                         break;
                 }
@@ -278,7 +278,7 @@ namespace T9560Programmer.Forms
 
         private bool IsOnlyGlobalRead()
         {
-            return _operationType == DeviceManager.OperationType.GlobalRead;
+            return _operationType == DeviceManager.OperationType.ReadGlobal;
         }
 
         private bool IsAnyReadOperation()

@@ -226,12 +226,12 @@ namespace T9560Programmer.Controls.Builders
         {
             // Here the startup and empty-message modes are the same. A row that has not been
             // touched reads back as null.
-            return GuestTextGlowMode.PULSE;
+            return GuestTextGlowMode.KeyPad;
         }
 
         protected override object GetModeWithEmptyMessageString()
         {
-            return GuestTextGlowMode.PULSE;
+            return GuestTextGlowMode.KeyPad;
         }
 
         public GuestTextMessageConfiguration GetData()
@@ -272,14 +272,14 @@ namespace T9560Programmer.Controls.Builders
 
         protected override object GetLookupStartupValue()
         {
-            // NOVIBRATE differs from the empty-message mode VIBRATEON. A new row left with an
-            // empty message and this mode is therefore returned as data, not as null.
-            return PocsagVibeMode.NOVIBRATE;
+            // Default differs from the empty-message mode KeyPad. A new row left with an empty
+            // message and this mode is therefore returned as data, not as null.
+            return PocsagVibeMode.Default;
         }
 
         protected override object GetModeWithEmptyMessageString()
         {
-            return PocsagVibeMode.VIBRATEON;
+            return PocsagVibeMode.KeyPad;
         }
     }
 
