@@ -75,7 +75,7 @@ namespace DevExpress.XtraTab
             if (headerAutoFill == DefaultBoolean.True && TabCount > 0)
             {
                 SizeMode = TabSizeMode.Fixed;
-                ItemSize = new Size(Math.Max(1, (Width - 6) / TabCount), ItemSize.Height);
+                ItemSize = new Size(Math.Max(1, (Width - 6) / TabCount), Math.Max(ItemSize.Height, ImageList.ImageSize.Height + 8));
             }
         }
 

@@ -49,6 +49,7 @@ namespace T9560Programmer.Tests
         }
     }
 
+    [Collection("Settings")]
     public class SettingsTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace T9560Programmer.Controls.Builders
 {
     /// <summary>
-    /// Header cells shared by the row builders: a bold label inside a panel that fills its column.
+    /// Header cells shared by the row builders: a bold label inside a panel sized to it.
     /// </summary>
     public abstract class ConfigurationItemBase
     {
@@ -14,7 +14,6 @@ namespace T9560Programmer.Controls.Builders
             headerLabel.Text = headerText;
             headerLabel.AutoSize = true;
             headerLabel.Font = new Font(headerLabel.Font, FontStyle.Bold);
-            headerLabel.Dock = DockStyle.Left;
             return headerLabel;
         }
 
@@ -24,8 +23,8 @@ namespace T9560Programmer.Controls.Builders
         protected Panel GetHeaderPanel(Label headerLabel)
         {
             var headerPanel = new Panel();
-            headerPanel.Height = 20;
-            headerPanel.Dock = DockStyle.Fill;
+            headerPanel.AutoSize = true;
+            headerPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             if (headerLabel != null)
             {
                 headerPanel.Controls.Add(headerLabel);
