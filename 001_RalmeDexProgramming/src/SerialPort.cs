@@ -16,13 +16,13 @@ namespace RalmeDex.Programming
         protected override void Dispose(bool disposing)
         {
             Type serialPortType = typeof(System.IO.Ports.SerialPort);
-            // Uses the private field name in System.IO.Ports.SerialPort; if it is not found,
-            // GetValue is called on null and throws.
+            // Uses the private field name in System.IO.Ports.SerialPort; where it is not found
+            // (Mono), the stream is skipped and only base disposal runs.
             FieldInfo internalSerialStreamFieldInfo =
                 serialPortType.GetField("internalSerialStream", BindingFlags.Instance
                 | BindingFlags.NonPublic);
 
-            var internalStream = (System.IO.Stream)
+            var internalStream = internalSerialStreamFieldInfo == null ? null : (System.IO.Stream)
              internalSerialStreamFieldInfo.GetValue(this);
             if (internalStream != null) {
                 try {
