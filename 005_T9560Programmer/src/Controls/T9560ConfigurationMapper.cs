@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using T9560Programmer.Bll.DeviceConfiguration;
 
 namespace T9560Programmer.Controls
@@ -57,7 +58,7 @@ namespace T9560Programmer.Controls
             var result = new Dictionary<int, T>();
             for (int i = 0; i <= NumberedSettingsCount; i++)
             {
-                result.Add(i, (T)_configuration.GetType().GetProperty(GetPropertyName(i, defaultName, namePrefix)).GetValue(_configuration, null));
+                result.Add(i, (T)this.GetProperty(i, defaultName, namePrefix).GetValue(_configuration, null));
             }
             return result;
         }
@@ -66,13 +67,13 @@ namespace T9560Programmer.Controls
         {
             foreach (var setting in settings)
             {
-                _configuration.GetType().GetProperty(GetPropertyName(setting.Key, defaultName, namePrefix)).SetValue(_configuration, setting.Value, null);
+                this.GetProperty(setting.Key, defaultName, namePrefix).SetValue(_configuration, setting.Value, null);
             }
         }
 
-        private static string GetPropertyName(int key, string defaultName, string namePrefix)
+        private PropertyInfo GetProperty(int key, string defaultName, string namePrefix)
         {
-            return key == 0 ? defaultName : namePrefix + key;
+            return _configuration.GetType().GetProperty(key == 0 ? defaultName : namePrefix + key);
         }
     }
 }
