@@ -96,6 +96,14 @@ namespace T9560Programmer.Tests
             cache.GetFromCache(3);
             cache.GetFromCache(1);
             Assert.Equal(new[] { 1, 2, 3, 1 }, loads);
+
+            // A cleanup that evicts every entry still returns the value just asked for.
+            var empty = new CacheMap<int, string>(0, key => "v" + key);
+            for (int i = 1; i < 10; i++)
+            {
+                empty.GetFromCache(i);
+            }
+            Assert.Equal("v10", empty.GetFromCache(10));
         }
 
         [Fact]

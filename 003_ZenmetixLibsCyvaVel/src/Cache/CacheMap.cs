@@ -60,10 +60,12 @@ namespace Zenmetix.Libs.CyvaVel.Cache
                 // lo pongo adelante
                 list.AddFirst(key);
 
+                // The value is taken before the cleanup, which may evict this key as well.
+                var element = dict[key];
                 // revisa si renicido el cache
                 CleanUp();
                 
-                return dict[key];
+                return element;
             }
         }
 
