@@ -148,6 +148,7 @@ namespace T9560Programmer.Forms
             ApplyLanguageForAllControlsInGroup(this.mainInstructionLabel, manager);
             ApplyLanguageForAllControlsInGroup(this.welcomeLabel, manager);
             this.SetPagersHintAndInfo();
+            this.SetPagerTitles();
 
 
             ApplyLanguageForAllControlsInGroup(this.pocsagProgramBtn, manager);
@@ -631,12 +632,14 @@ namespace T9560Programmer.Forms
 
         /// <summary>
         /// Opens the operation dialog modally with the shared device manager and the current UI
-        /// culture and returns its result to the caller.
+        /// culture, returns its result to the caller and disposes it once it closes.
         /// </summary>
         private DialogResult ShowOperationForm(DeviceManager.OperationType operationType)
         {
-            var operationForm = new OperationForm(operationType, _deviceManager, CultureInfo.CurrentUICulture);
-            return operationForm.ShowDialog(this);
+            using (var operationForm = new OperationForm(operationType, _deviceManager, CultureInfo.CurrentUICulture))
+            {
+                return operationForm.ShowDialog(this);
+            }
         }
 
         private void readDeviceBtn_Click(object sender, EventArgs e)
@@ -733,8 +736,10 @@ namespace T9560Programmer.Forms
 
         private void ShowAboutForm()
         {
-            var aboutForm = new About(_settingsManager);
-            aboutForm.ShowDialog(this);
+            using (var aboutForm = new About(_settingsManager))
+            {
+                aboutForm.ShowDialog(this);
+            }
         }
 
     }
