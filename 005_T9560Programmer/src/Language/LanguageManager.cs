@@ -197,7 +197,7 @@ namespace T9560Programmer.Language
         private void SetCurrentLanguageToApplication()
         {
             Thread.CurrentThread.CurrentUICulture =
-                Thread.CurrentThread.CurrentCulture = _currentLanguageCulture = _currentLanguageCulture;
+                Thread.CurrentThread.CurrentCulture = _currentLanguageCulture;
         }
     }
 }
