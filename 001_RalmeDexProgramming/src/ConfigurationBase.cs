@@ -162,7 +162,7 @@ namespace RalmeDex.Programming
                     propertyProcessor = new PropertyProcessor(propertyInfo);
                     // A value that fails to parse is set as null, which throws for properties of
                     // non-nullable value types.
-                    propertyProcessor.SetSettting(pair.Value, this);
+                    propertyProcessor.SetSetting(pair.Value, this);
                 }
                 else {
                     // Unknown settings are logged and skipped, so devices may send extra lines.

@@ -110,7 +110,7 @@ namespace RalmeDex.Programming.Processors
         /// </summary>
         /// <param name="settingValue">The programming value</param>
         /// <param name="settingsContainer">The object that contains the property</param>
-        public void SetSettting(string settingValue, ConfigurationBase settingsContainer)
+        public void SetSetting(string settingValue, ConfigurationBase settingsContainer)
         {
             _propertyInfo.SetValue(settingsContainer, ParseSetting(settingValue, settingsContainer), null);
         }

@@ -11,10 +11,10 @@ namespace T9560Programmer.Forms
 {
     public partial class About : XtraForm
     {
-        public About(SettingsManager _settingsManager)
+        public About(SettingsManager settingsManager)
         {
             InitializeComponent();
-            versionLabel.Text = AboutResources.VersionPrefix + _settingsManager.GetApplicationVersion();
+            versionLabel.Text = AboutResources.VersionPrefix + settingsManager.GetApplicationVersion();
             rightsRerservedLabel.Text = string.Format(AboutResources.CopyrightTemplate, DateTime.Now.ToString("yyyy"));
         }
 

@@ -512,7 +512,7 @@ namespace T9560Programmer.Forms
         /// </summary>
         private void SetUpFormWithNewConfig()
         {
-            LoadOrionConfigToFrom();
+            LoadOrionConfigToForm();
             LoadPocsagSettingToForm();
             LoadGuestTextSettingToForm();
             SetTab();
@@ -545,7 +545,7 @@ namespace T9560Programmer.Forms
             pagersTab.SelectedTabPage = selectedTab;
         }
 
-        private void LoadOrionConfigToFrom()
+        private void LoadOrionConfigToForm()
         {
             var configMapper = new T9560ConfigurationMapper(_configurationsManager.OrionConfiguration);
             var formData = configMapper.GetOrionSettings();
