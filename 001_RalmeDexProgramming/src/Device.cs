@@ -109,7 +109,7 @@ namespace RalmeDex.Programming
             if (configuration == null) {
                 throw new ArgumentException("configuration must have value");
             }
-            _configuration = configuration as ConfigurationBase;
+            _configuration = configuration;
         }
 
         /// <summary>   Copies device's configuration to program's memory.
@@ -531,7 +531,7 @@ namespace RalmeDex.Programming
                 throw new ArgumentException("Configuration shouldn't be null");
             }
             // Later port settings, timeouts and parsing all follow the new object.
-            _configuration = (ConfigurationBase)configuration;
+            _configuration = configuration;
         }
     }
 }

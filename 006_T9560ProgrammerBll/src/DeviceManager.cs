@@ -50,8 +50,7 @@ namespace T9560Programmer.Bll
         public bool TryFindDevice()
         {
             _device = Device<T9560ConfigurationBase>.FindDevice();
-            bool result = _device != null;
-            return result;
+            return _device != null;
         }
 
         public bool TryReadConfigurations()
@@ -116,9 +115,7 @@ namespace T9560Programmer.Bll
 
         private bool DoTryProgram()
         {
-            bool result = _device.TryProgram();
-
-            return result;
+            return _device.TryProgram();
         }
     }
 }

@@ -13,9 +13,7 @@ namespace Zenmetix.Libs.CyvaVel.DateTimeUtils
         public static DBDictionary GetWeekDaysDBDict(DateTimeFormatInfo formatCulture)
         {
             var dicResult = new DBDictionary();
-            var dayOfWeelType = typeof(DayOfWeek);
-            var listDaysOfWeek = Enum.GetValues(dayOfWeelType);
-            foreach (int day in listDaysOfWeek)
+            foreach (int day in Enum.GetValues(typeof(DayOfWeek)))
             {
                 dicResult.Add(day, new DictItem(day, formatCulture.GetDayName((DayOfWeek)day)));
             }

@@ -50,7 +50,7 @@ namespace T9560Programmer.Bll.DeviceConfiguration
                 value = (Enum)GetEnumValueForProgrammingValue(modeValue, GetModeType());                
             }
             
-            SetMode((Enum)(value ?? GetEmptyModeValue()));
+            SetMode(value ?? GetEmptyModeValue());
         }
     }
 }

@@ -236,10 +236,8 @@ namespace T9560Programmer.Controls.Builders
 
         public GuestTextMessageConfiguration GetData()
         {
-            var result = new GuestTextMessageConfiguration();
             // Casting null is allowed, so GetData returns null for an unset row.
-            result = (GuestTextMessageConfiguration)GetValues(result);
-            return result;
+            return (GuestTextMessageConfiguration)GetValues(new GuestTextMessageConfiguration());
         }
 
         public void SetData(GuestTextMessageConfiguration data)
@@ -253,9 +251,7 @@ namespace T9560Programmer.Controls.Builders
         #region public methods
         public PocsagMessageConfiguration GetData()
         {
-            var result = new PocsagMessageConfiguration();
-            result = (PocsagMessageConfiguration) GetValues(result);
-            return result;
+            return (PocsagMessageConfiguration) GetValues(new PocsagMessageConfiguration());
         }
 
         public void SetData(PocsagMessageConfiguration data)
